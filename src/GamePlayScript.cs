@@ -129,6 +129,7 @@ public class GamePlayScript : MonoBehaviour
 		isGameOver = false;
 		isGamePaused = false;
 		isCrashed = false;
+		Time.timeScale = 1.0f;
 		
 		totalcash=PlayerPrefs.GetInt("cash",0);
 		// Every "MaxEarning" == 2 check skips gameTimer, because in that mode the timer may never
@@ -177,8 +178,9 @@ public class GamePlayScript : MonoBehaviour
 		// Level names are offset by 3 from the scene index, so scene 4 loads "Names/l1".
 		levelName = (Texture2D)Resources.Load("Names/l"+(level-3), typeof(Texture2D));
 		
-		string L=PlayerPrefs.GetString("selected_car");
-		activeCar=PlayerPrefs.GetString("selected_car");
+		// With no saved choice, car1 (always owned) is the selected car.
+		string L=PlayerPrefs.GetString("selected_car","car1");
+		activeCar=PlayerPrefs.GetString("selected_car","car1");
 		
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		

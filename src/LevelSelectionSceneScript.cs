@@ -92,6 +92,7 @@ LevelLockDisplay(unlockedLevels);
 				}
 		if(hit.collider.gameObject==FreeMode)
 				{audio.PlayOneShot(sound_touch);
+					PlayerPrefs.SetInt("MaxEarning",2);
 					UnityEngine.Application.LoadLevel("FreeMode");
 				}
 					
@@ -117,6 +118,7 @@ LevelLockDisplay(unlockedLevels);
 				// and 2 are playable.
 				if (temp< unlockedLevels)
 				{PlayerPrefs.SetInt("level",temp+4); 
+					PlayerPrefs.SetInt("MaxEarning",0);
 					PlayerPrefs.Save();
 					
 					loading.SetActive(true);

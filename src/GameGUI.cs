@@ -1,0 +1,5 @@
+public class GameGUI
+{
+	public delegate void OnClickEvent();
+	public event OnClickEvent MainMenu_Button_Pause_OnClick;
+}

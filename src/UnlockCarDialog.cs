@@ -1,0 +1,6 @@
+public class UnlockCarDialog
+{
+	public bool isShown;
+
+	public void Hide() { isShown = false; }
+}

@@ -1,0 +1,5 @@
+public class control_help
+{
+	public delegate void OnClickEvent();
+	public event OnClickEvent button_k;
+}
