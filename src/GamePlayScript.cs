@@ -350,7 +350,10 @@ public class GamePlayScript : MonoBehaviour
 			
 			 loading.SetActive(true);
 			gameOverDialog.Hide ();
-			gameTimer.Pause ();
+			if(PlayerPrefs.GetInt("MaxEarning")!=2)
+			{
+				gameTimer.Pause ();
+			}
 			
 			StopGameObjects (false);
 			

@@ -11,10 +11,10 @@ public class GameTimer : MonoBehaviour {
 	double seconds = 0;
 	 private bool isStarted = false;
 	/// <summary>
-	/// The constructor runs Resources.Load and screen math; Unity creates MonoBehaviours through
-	/// its own machinery, so this can run on each AddComponent or Instantiate.
+	/// Awake loads the bar textures and the skin and does the screen math; Unity does not allow
+	/// Resources.Load in a MonoBehaviour constructor. It runs on each AddComponent or Instantiate.
 	/// </summary>
-	public GameTimer(){
+	void Awake(){
 
 		texture_gameplay_timebar_clock = (Texture2D)Resources.Load("GamePlay/timebar_clock" , typeof(Texture2D));
 			texture_gameplay_timebar=(Texture2D)Resources.Load("GamePlay/timebar" , typeof(Texture2D));
@@ -82,7 +82,7 @@ public class GameTimer : MonoBehaviour {
 		if(GamePlayScript.isGameOver )
 		{
 			Debug.Log((int)seconds);	
-			GUI.Label (new Rect (Utils.getX (540), Utils.getY (215), Utils.getX (100), Utils.getY (60)), "" +  (int)(Time.timeSinceLevelLoad));
+			GUI.Label (new Rect (Utils.getX (540), Utils.getY (215), Utils.getX (100), Utils.getY (60)), "" +  (int)seconds);
 		}
 		else if(isComplete && !GamePlayScript.isGamePaused && !GamePlayScript.isGameOver)
 		{
@@ -95,7 +95,7 @@ public class GameTimer : MonoBehaviour {
 			else if( PlayerPrefs.GetInt("MaxEarning")!=2)
 			{
 				Debug.Log((int)seconds)	;
-				GUI.Label(new Rect(Utils.getX(640), Utils.getY(115), Utils.getX(100), Utils.getY(60)), "" + (int)Time.timeSinceLevelLoad+" /500");
+				GUI.Label(new Rect(Utils.getX(640), Utils.getY(115), Utils.getX(100), Utils.getY(60)), "" + (int)seconds+" /500");
 			}
 		}
 		

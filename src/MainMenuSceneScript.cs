@@ -155,8 +155,8 @@ public class MainMenuSceneScript : MonoBehaviour
 				
 				// Music and sound default to 1, meaning on, when unset.
 				if (PlayerPrefs.GetInt ("music", 1) == 1) {
-						skin_mainmenu_music.button.normal.background = (Texture2D)  Resources.Load (" MainMenu/sound1", typeof(Texture2D));
-						skin_mainmenu_music.button.active.background = (Texture2D)  Resources.Load (" MainMenu/sound1", typeof(Texture2D));
+						skin_mainmenu_music.button.normal.background = (Texture2D)  Resources.Load ("Main Menu/sound1", typeof(Texture2D));
+						skin_mainmenu_music.button.active.background = (Texture2D)  Resources.Load ("Main Menu/sound1", typeof(Texture2D));
 				} else {
 						skin_mainmenu_music.button.normal.background = (Texture2D)  Resources.Load ("Score Board/score_sound1", typeof(Texture2D));
 						skin_mainmenu_music.button.active.background = (Texture2D)  Resources.Load ("Score Board/score_sound1", typeof(Texture2D));
@@ -165,8 +165,8 @@ public class MainMenuSceneScript : MonoBehaviour
 						skin_mainmenu_sound.button.normal.background = (Texture2D)  Resources.Load ("Score Board/score_sound1", typeof(Texture2D));
 						skin_mainmenu_sound.button.active.background = (Texture2D)  Resources.Load ("Score Board/score_sound1", typeof(Texture2D));
 				} else {
-						skin_mainmenu_sound.button.normal.background = (Texture2D)  Resources.Load (" MainMenu/sound1", typeof(Texture2D));
-						skin_mainmenu_sound.button.active.background = (Texture2D)  Resources.Load (" MainMenu/sound1", typeof(Texture2D));
+						skin_mainmenu_sound.button.normal.background = (Texture2D)  Resources.Load ("Main Menu/sound1", typeof(Texture2D));
+						skin_mainmenu_sound.button.active.background = (Texture2D)  Resources.Load ("Main Menu/sound1", typeof(Texture2D));
 				}
 
 					Debug.Log ("MainMenu Initialized");

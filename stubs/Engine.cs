@@ -200,11 +200,15 @@ namespace UnityEngine
 
 	public static class Resources
 	{
+		/// <summary>Set while a component's constructor runs: Unity refuses a load there.</summary>
+		internal static bool constructing;
+
 		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 
 		/// <summary>The file of that path, any extension, under Resources/ beside the program; else null.</summary>
 		public static Object Load(string path, Type type)
 		{
+			if (constructing) throw new InvalidOperationException("Load is not allowed to be called from a MonoBehaviour constructor; call it in Awake or Start");
 			string folder = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
 			string file = Directory.Exists(folder) ? Directory.GetFiles(folder, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
 			if (file == null) return null;

@@ -24,8 +24,9 @@ namespace UnityEngine
 				var clone = (Component)component.MemberwiseClone();
 				clone.gameObject = copy;
 				var script = clone as MonoBehaviour;
-				if (script != null) script.started = false;
 				copy.components.Add(clone);
+				if (script != null) script.started = false;
+				if (script != null && copy.activeInHierarchy) Engine.Message(script, "Awake", null);
 			}
 			return copy;
 		}
@@ -61,11 +62,17 @@ namespace UnityEngine
 			return AddComponent(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(type)).First(t => t != null));
 		}
 
+		/// <summary>Creates the component, then runs a script's Awake when this object is active.</summary>
 		Component AddComponent(Type type)
 		{
-			var component = (Component)Activator.CreateInstance(type);
+			Component component;
+			Resources.constructing = true;
+			try { component = (Component)Activator.CreateInstance(type); }
+			finally { Resources.constructing = false; }
 			component.gameObject = this;
 			components.Add(component);
+			var script = component as MonoBehaviour;
+			if (script != null && activeInHierarchy) Engine.Message(script, "Awake", null);
 			return component;
 		}
 

@@ -190,7 +190,9 @@ public class GameTests
 		Run("click FreeMode", "key Escape", "click resume", "send GamePlay SetGameOverWithCrash 1");
 		Assert.Null(Find("GameTimer(Clone)"));
 		Assert.Null(Find("OverNX"));
-		Run("click OverMM", "click PlayButton", "click CareerModeButton", "click Level1", "wait 1");
+		Run("click OverRS", "key Escape", "send GamePlay SetGameOverWithCrash 1", "click restart");
+		Assert.False(GamePlayScript.isGameOver);
+		Run("send GamePlay SetGameOverWithCrash 1", "click OverMM", "click PlayButton", "click CareerModeButton", "click Level1", "wait 1");
 		Assert.True(Drawn("1 /500"));
 	}
 
@@ -215,6 +217,7 @@ public class GameTests
 		Program.Start(4);
 		Assert.Contains("pause restart clicked", Run("key Escape", "click restart"));
 		Assert.Equal(4, Application.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
 		string printed = Run("key Escape", "click mainmenu");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.DoesNotContain("[ad] shown interstitial-start", printed);
@@ -269,6 +272,7 @@ public class GameTests
 		PlayerPrefs.SetInt("passengers", 1);
 		Run("send GamePlay RestartPassengerTime", "wait 1", "send GamePlay SetGameOverWithCrash 3");
 		Assert.Equal("1 sec", PlayerPrefs.GetString("time"));
+		Assert.True(Drawn("1 /500"));
 	}
 
 	[Fact]
