@@ -24,8 +24,8 @@ namespace UnityEngine
 				var clone = (Component)component.MemberwiseClone();
 				clone.gameObject = copy;
 				var script = clone as MonoBehaviour;
-				copy.components.Add(clone);
 				if (script != null) script.started = false;
+				copy.components.Add(clone);
 				if (script != null && copy.activeInHierarchy) Engine.Message(script, "Awake", null);
 			}
 			return copy;
