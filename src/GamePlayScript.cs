@@ -179,7 +179,6 @@ public class GamePlayScript : MonoBehaviour
 		levelName = (Texture2D)Resources.Load("Names/l"+(level-3), typeof(Texture2D));
 		
 		// With no saved choice, car1 (always owned) is the selected car.
-		string L=PlayerPrefs.GetString("selected_car","car1");
 		activeCar=PlayerPrefs.GetString("selected_car","car1");
 		
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
@@ -205,9 +204,9 @@ public class GamePlayScript : MonoBehaviour
 		// selection.
 		foreach (GameObject car in cars)
 		{
-			if(car.name == L)
+			if(car.name == activeCar)
 			{
-				selectedCar = GameObject.Find(L);
+				selectedCar = GameObject.Find(activeCar);
 			}
 			else car.SetActive(false);
 		}
@@ -570,7 +569,6 @@ public class GamePlayScript : MonoBehaviour
 		
 		Handheld.Vibrate ();
 		
-		bool chk=false;
 		if (val == 1)
 		{
 			Debug.Log("here");
@@ -607,7 +605,6 @@ public class GamePlayScript : MonoBehaviour
 			if (PlayerPrefs.GetInt ("levels") <= Application.loadedLevel - 3) {
 				PlayerPrefs.SetInt ("levels", PlayerPrefs.GetInt ("levels") + 1);
 			}
-			chk=true;
 		}
 		else if(val == 2)
 		{
@@ -632,7 +629,6 @@ public class GamePlayScript : MonoBehaviour
 			MapCamera.SetActive(false);
 			timergui.SetActive (false);
 			
-			chk=true;
 		}
 		
 		
@@ -732,12 +728,12 @@ public class GamePlayScript : MonoBehaviour
 	
 	
 	
-	private GameTimer CreateGameTimer(int delay_)
+	private GameTimer CreateGameTimer(int duration)
 	{
-		GameObject Prefab_timer = (GameObject) Instantiate(prefab_game_timer, Vector3.zero, Quaternion.identity);
-		GameTimer j = (GameTimer) Prefab_timer.GetComponent ("GameTimer");
-		j.SetTimeDuration (delay_);
-		return j;
+		GameObject timerObject = (GameObject) Instantiate(prefab_game_timer, Vector3.zero, Quaternion.identity);
+		GameTimer timer = (GameTimer) timerObject.GetComponent ("GameTimer");
+		timer.SetTimeDuration (duration);
+		return timer;
 	}
 	
 	
@@ -820,16 +816,16 @@ public class GamePlayScript : MonoBehaviour
 		audio.PlayOneShot(sound_touch);
 		
 	}
-	IEnumerator waitForDialog(float wat)
+	IEnumerator waitForDialog(float seconds)
 	{
-		yield return new WaitForSeconds (wat);
+		yield return new WaitForSeconds (seconds);
 	}
 	/// <summary>
 	/// The wait runs on scaled time, so it stalls if timeScale is already 0 before it ends.
 	/// </summary>
-	IEnumerator Waitforme(float tim)
+	IEnumerator Waitforme(float seconds)
 	{
-		yield return new WaitForSeconds (tim);
+		yield return new WaitForSeconds (seconds);
 		Time.timeScale=0.0f;
 		
 	}
