@@ -71,7 +71,7 @@ LevelLockDisplay(unlockedLevels);
 			
 				if(hit.collider.gameObject==Backbutton)
 				{audio.PlayOneShot(sound_touch);
-					UnityEngine.Application.LoadLevel(1);
+					Application.LoadLevel(1);
 				}
 		if(hit.collider.gameObject==BackToModeSelection)
 				{audio.PlayOneShot(sound_touch);
@@ -93,7 +93,7 @@ LevelLockDisplay(unlockedLevels);
 		if(hit.collider.gameObject==FreeMode)
 				{audio.PlayOneShot(sound_touch);
 					PlayerPrefs.SetInt("MaxEarning",2);
-					UnityEngine.Application.LoadLevel("FreeMode");
+					Application.LoadLevel("FreeMode");
 				}
 					
 			
@@ -108,7 +108,7 @@ LevelLockDisplay(unlockedLevels);
 	}
                 
 	
-	public void CheckLevelLocked (int temp) 
+	public void CheckLevelLocked (int levelIndex) 
 	{
 		
 		print(unlockedLevels);
@@ -116,28 +116,28 @@ LevelLockDisplay(unlockedLevels);
 		
 				// Picture indices are zero-based, so with unlockedLevels = 3 only pictures 0, 1
 				// and 2 are playable.
-				if (temp< unlockedLevels)
-				{PlayerPrefs.SetInt("level",temp+4); 
+				if (levelIndex< unlockedLevels)
+				{PlayerPrefs.SetInt("level",levelIndex+4); 
 					PlayerPrefs.SetInt("MaxEarning",0);
 					PlayerPrefs.Save();
 					
 					loading.SetActive(true);
-					Application.LoadLevel(temp+4);
+					Application.LoadLevel(levelIndex+4);
 				}
 				else
 				{
-				print(temp);
+				print(levelIndex);
 				levelLockedDialogue.SetActive(true);
 				IsShowLevelLockDialogue=true;
 					levelLockedDialogue.SetActive(true);
 				}
 	}
 	
-	public void LevelLockDisplay(int temp)
+	public void LevelLockDisplay(int firstLocked)
 	{
-		// Locks from index temp onward are shown. With temp = 1, every lock except the first is
-		// shown, and locks below temp keep their scene state.
-		for (int i=temp;i<Locks.Length;i++)
+		// Locks from index firstLocked onward are shown. With firstLocked = 1, every lock except the
+		// first is shown, and locks below firstLocked keep their scene state.
+		for (int i=firstLocked;i<Locks.Length;i++)
 		{
 			
 			Locks[i].SetActive(true);
