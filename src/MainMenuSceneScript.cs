@@ -145,9 +145,9 @@ public class MainMenuSceneScript : MonoBehaviour
 	
 				// The rate prompt opens only when "rateus" is exactly 2. It is reset to 0 at once,
 				// so it shows once per time the value reaches 2.
-				if (UnityEngine.PlayerPrefs.GetInt ("rateus", 0) == 2 && UnityEngine.PlayerPrefs.GetInt ("rateus", 0) != -1) {
-						UnityEngine.PlayerPrefs.SetInt ("rateus", 0);
-						time = UnityEngine.Time.time;
+				if (PlayerPrefs.GetInt ("rateus", 0) == 2 && PlayerPrefs.GetInt ("rateus", 0) != -1) {
+						PlayerPrefs.SetInt ("rateus", 0);
+						time = Time.time;
 						this.rateusDialog.Show ();
 						MainMenuSceneScript.disableButtons =true;
 
@@ -305,7 +305,7 @@ public class MainMenuSceneScript : MonoBehaviour
 
 		// On Android the exit dialog is requested again when Escape is released, after the
 		// key-down handling above.
-		if (Input.GetKeyUp (KeyCode.Escape) && Application.platform ==RuntimePlatform.Android&& Application.platform ==RuntimePlatform.Android) {
+		if (Input.GetKeyUp (KeyCode.Escape) && Application.platform ==RuntimePlatform.Android) {
 			
 			exitClassObject.Call("ShowExitDialog");
 			
