@@ -13,12 +13,10 @@ public class MultiResGameObject : MonoBehaviour
 		float screenHeight = Screen.height; 
 		
 		float newScaleX = transform.localScale.x;
-		float newScaleY = transform.localScale.y;
 		
 		// Scales relative to an 800x480 layout by a factor of (480/800)*(width/height). On
 		// 1280x720 that is 0.6*1.778, about 1.07. On 800x480 it is exactly 1.
 		float scaleRatio = ((newScaleX * 480) / 800) * (screenWidth / screenHeight);
-		float newVerScaleRatio = ((newScaleY * 800) / 480) * (screenWidth / screenHeight);
 		
 		if (MultiresScale)
 			transform.localScale = new Vector3(scaleRatio, transform.localScale.y, transform.localScale.z);

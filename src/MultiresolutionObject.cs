@@ -15,8 +15,8 @@ public class MultiresolutionObject : MonoBehaviour {
 	void Start ()
 	{
 				Screen.orientation = ScreenOrientation.Landscape;
-				// Requires a SpriteRenderer on this object, otherwise this line throws.
-				render= (SpriteRenderer) gameObject.GetComponent<SpriteRenderer>().renderer;
+				// Requires a SpriteRenderer on this object, otherwise the next line throws.
+				render= gameObject.GetComponent<SpriteRenderer>();
 				
 				Vector3 spritescale=Camera.main.WorldToScreenPoint(render.transform.localScale);
 
@@ -24,22 +24,10 @@ public class MultiresolutionObject : MonoBehaviour {
 		float screenHeight = Screen.height; 
 		
 		float newScaleX = transform.localScale.x;
-		float newScaleY = transform.localScale.y;
 		
-		float scaleRatio = ((newScaleX * 480) / 800) * (screenHeight / screenWidth);
-		float scaleRatio480 = ((newScaleX * 480) / 800) * (screenWidth / screenHeight);
-		
-		float newVerScaleRatio = ((newScaleY * 480) / 800) * (screenHeight / screenWidth);
-		float newVerScaleRatio480 = ((newScaleY * 480) / 800) * (screenWidth / screenHeight);
-		
-		float newVerScaleRatio1 = ((newScaleY * 800) / 480) * (screenWidth / screenHeight);
-		float newVerScaleRatio8001 = ((newScaleY * 800) / 480) * (screenHeight / screenWidth);
-		
-		float newScaleRatio = ((newScaleX * 800) / 480) * (screenWidth / screenHeight);
-		float newScaleRatio8001 = ((newScaleX * 800) / 480) * (screenHeight / screenWidth);
-		
+		float scaleRatio = ((newScaleX * 480) / 800) * (screenWidth / screenHeight);
 		// Only the width/height factor is applied: on 1280x720, X scale 1 becomes about 1.07.
-		transform.localScale = new Vector3(scaleRatio480, transform.localScale.y, transform.localScale.z);
+		transform.localScale = new Vector3(scaleRatio, transform.localScale.y, transform.localScale.z);
 
 			
 			// Assume landscape, in other ratios X and Y changes...
