@@ -138,7 +138,6 @@ public class MainMenuSceneScript : MonoBehaviour
 				Screen.orientation = ScreenOrientation.Landscape;
 				
 
-				rateusDialog = null;
 				this.rateusDialog = new RateUsDialog ();
 				this.rateusDialog.RateUs_Button_Later_OnClick += new RateUsDialog.OnClickEvent (this.RateUs_Button_Later_OnClick);
 				this.rateusDialog.RateUs_Button_Sure_OnClick+=new RateUsDialog.OnClickEvent (RateUs_Button_Sure_OnClick);
